@@ -326,28 +326,28 @@ namespace Mini_RC
                                     Remote_Rocker_R_Y = (sbyte)RX_Buff[2];
                                     Remote_Rocker_L_X = (sbyte)RX_Buff[3];
                                     Remote_Rocker_L_Y = (sbyte)RX_Buff[4];
-                                    // Each flag is true only when the byte, shifted right by that
-                                    // amount, equals exactly 1.
+                                    // Each flag is its own bit: true when the byte, shifted right
+                                    // by that amount, has its lowest bit set.
                                     Remote_T = Equivalence(RX_Buff[5] >> 7, 1);
-                                    Remote_O = Equivalence(RX_Buff[5] >> 6, 1);
-                                    Remote_Power_L = Equivalence(RX_Buff[5] >> 5, 1);
-                                    Remote_Power_R = Equivalence(RX_Buff[5] >> 4, 1);
-                                    Remote_L_U_K = Equivalence(RX_Buff[5] >> 3, 1);
-                                    Remote_R_U_K = Equivalence(RX_Buff[5] >> 2, 1);
-                                    Remote_L_D_K = Equivalence(RX_Buff[5] >> 1, 1);
-                                    Remote_R_D_K = Equivalence(RX_Buff[5], 1);
+                                    Remote_O = Equivalence((RX_Buff[5] >> 6) & 1, 1);
+                                    Remote_Power_L = Equivalence((RX_Buff[5] >> 5) & 1, 1);
+                                    Remote_Power_R = Equivalence((RX_Buff[5] >> 4) & 1, 1);
+                                    Remote_L_U_K = Equivalence((RX_Buff[5] >> 3) & 1, 1);
+                                    Remote_R_U_K = Equivalence((RX_Buff[5] >> 2) & 1, 1);
+                                    Remote_L_D_K = Equivalence((RX_Buff[5] >> 1) & 1, 1);
+                                    Remote_R_D_K = Equivalence(RX_Buff[5] & 1, 1);
 
                                     Remote_UP = Equivalence(RX_Buff[6] >> 7, 1);
-                                    Remote_DO = Equivalence(RX_Buff[6] >> 6, 1);
-                                    Remote_TL = Equivalence(RX_Buff[6] >> 5, 1);
-                                    Remote_TR = Equivalence(RX_Buff[6] >> 4, 1);
-                                    Remote_A = Equivalence(RX_Buff[6] >> 3, 1);
-                                    Remote_B = Equivalence(RX_Buff[6] >> 2, 1);
-                                    Remote_X = Equivalence(RX_Buff[6] >> 1, 1);
-                                    Remote_Y = Equivalence(RX_Buff[6], 1);
+                                    Remote_DO = Equivalence((RX_Buff[6] >> 6) & 1, 1);
+                                    Remote_TL = Equivalence((RX_Buff[6] >> 5) & 1, 1);
+                                    Remote_TR = Equivalence((RX_Buff[6] >> 4) & 1, 1);
+                                    Remote_A = Equivalence((RX_Buff[6] >> 3) & 1, 1);
+                                    Remote_B = Equivalence((RX_Buff[6] >> 2) & 1, 1);
+                                    Remote_X = Equivalence((RX_Buff[6] >> 1) & 1, 1);
+                                    Remote_Y = Equivalence(RX_Buff[6] & 1, 1);
 
                                     Remote_L_K = Equivalence(RX_Buff[7] >> 7, 1);
-                                    Remote_R_K = Equivalence(RX_Buff[7] >> 6, 1);
+                                    Remote_R_K = Equivalence((RX_Buff[7] >> 6) & 1, 1);
 
                                     // The low four bits of byte 7 hold the device type, matching
                                     // the codes 1..4 sent by buttonSet_Click.
