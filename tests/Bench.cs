@@ -120,7 +120,8 @@ namespace Mini_RC.Tests
         public Controller()
         {
             Bench.NewRegistry();
-            ProcessStartInfo start = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../stubs/controller"));
+            String tests = Path.GetDirectoryName(new Uri(typeof(Controller).Assembly.CodeBase).LocalPath);
+            ProcessStartInfo start = new ProcessStartInfo(Path.Combine(tests, "../../../stubs/controller"));
             start.UseShellExecute = false;
             start.RedirectStandardInput = true;
             start.RedirectStandardOutput = true;
