@@ -78,8 +78,8 @@ namespace Mini_RC.Tests
             Form form = Bench.Shared;
             Button connect = Bench.Get<Button>(form, "connect");
 
-            Bench.NewRegistry();
-            Bench.Connect(form, null);
+            Bench.Get<ComboBox>(form, "comboBox_COM").Text = "";
+            connect.PerformClick();
             CollectionAssert.AreEqual(new[] { "设备连接异常" }, Bench.Messages);
             Assert.AreEqual("连接设备", connect.Text);
             Assert.IsTrue(Bench.Get<ComboBox>(form, "comboBox_COM").Enabled);
