@@ -131,6 +131,7 @@ namespace Mini_RC
                     Connect_State = true;
                     connect.Text = "断开连接";
                     comboBox_COM.Enabled = false;
+                    UnitException = false;
                     timer.Start();
                 }
                 catch
@@ -145,8 +146,8 @@ namespace Mini_RC
             else
             {
                 // Errors while closing are ignored so the controls always return to the
-                // disconnected state. The timer keeps running, but each tick does nothing once
-                // IsOpen is false.
+                // disconnected state. The timer stops with the port.
+                timer.Stop();
                 try
                 {
                     serialPort.Close();
@@ -223,6 +224,13 @@ namespace Mini_RC
             catch
             {
                 timer.Stop();
+                try
+                {
+                    serialPort.Close();
+                }
+                catch
+                {
+                }
                 Connect_State = false;
                 connect.Text = "连接设备";
                 comboBox_COM.Enabled = true;
@@ -236,6 +244,13 @@ namespace Mini_RC
             {
                 UnitException = false;
                 timer.Stop();
+                try
+                {
+                    serialPort.Close();
+                }
+                catch
+                {
+                }
                 Connect_State = false;
                 connect.Text = "连接设备";
                 comboBox_COM.Enabled = true;
@@ -406,6 +421,13 @@ namespace Mini_RC
             catch
             {
                 timer.Stop();
+                try
+                {
+                    serialPort.Close();
+                }
+                catch
+                {
+                }
                 Connect_State = false;
                 connect.Text = "连接设备";
                 comboBox_COM.Enabled = true;

@@ -100,14 +100,10 @@ namespace Mini_RC.Tests
             Get<Button>(form, "connect").PerformClick();
         }
 
-        /// <summary>
-        /// Clicks 断开连接, then pumps a while: Thread1 may meet an error while the port closes,
-        /// and the next tick reports it here rather than in the next test.
-        /// </summary>
+        /// <summary>Clicks 断开连接.</summary>
         public static void Disconnect(Form form)
         {
             Get<Button>(form, "connect").PerformClick();
-            Until(() => false, 100);
         }
     }
 

@@ -153,9 +153,9 @@ namespace Mini_RC.Tests
         }
 
         [Test]
-        public void UnpluggedControllerShowsTheErrorAndResetsTheControls()
+        public void UnpluggedControllerShowsTheErrorAndReconnects()
         {
-            // The port stays open after this error, so this test has a form of its own.
+            // A form of its own, so that a reconnect that fails leaves the shared form as it was.
             Form form = Bench.Show();
             Button connect = Bench.Get<Button>(form, "connect");
             try
@@ -168,6 +168,18 @@ namespace Mini_RC.Tests
                 Assert.IsTrue(Bench.Until(() => connect.Text == "连接设备"), "still " + connect.Text);
                 Assert.Contains("设备连接异常", Bench.Messages);
                 Assert.IsTrue(Bench.Get<ComboBox>(form, "comboBox_COM").Enabled);
+
+                // Plugged in again: the port was closed with the error, so it opens again and the controller shows.
+                Bench.Messages.Clear();
+                using (controller = new Controller())
+                {
+                    Bench.Connect(form, controller.Port);
+                    controller.Send("00 00 10 00 00 00 00");
+                    Assert.IsTrue(Bench.Until(() => Bench.Get<PictureBox>(form, "pictureBoxRL").Location == new Point(166, 171)), "left stick did not move");
+                    Assert.AreEqual("断开连接", connect.Text);
+                    CollectionAssert.IsEmpty(Bench.Messages);
+                    Bench.Disconnect(form);
+                }
             }
             finally
             {
