@@ -1,5 +1,5 @@
 /*
- * Stand-in for the three Windows registry calls that Form_f.cs declares from
+ * Stand-in for the three Windows registry calls that Form.cs declares from
  * advapi32.dll (RegOpenKeyA, RegEnumValueA, RegCloseKey), so that the port list
  * works under Mono on Linux. Mono loads it as libadvapi32.so from LD_LIBRARY_PATH.
  *
