@@ -105,8 +105,7 @@ namespace Mini_RC
         {
             comboBox_COM.Items.Clear();
 
-            String[] portNames = null;
-            portNames = GetSerialPortNames();
+            String[] portNames = GetSerialPortNames();
 
             if (portNames.Length != 0)
             {
@@ -293,10 +292,7 @@ namespace Mini_RC
         }
         bool Equivalence(int Data1, int Data2)
         {
-            bool temp = false;
-            if (Data1 == Data2)
-                temp = true;
-            return temp;
+            return Data1 == Data2;
 
         }
         /// <summary>
@@ -366,7 +362,7 @@ namespace Mini_RC
 
                                     // The low four bits of byte 7 hold the device type, matching
                                     // the codes 1..4 sent by buttonSet_Click.
-                                    Remote_DeviceType = (int)(RX_Buff[7] & 0x0F);
+                                    Remote_DeviceType = RX_Buff[7] & 0x0F;
                                 }
                             }
 
