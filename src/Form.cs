@@ -10,7 +10,7 @@ namespace Mini_RC
 {
     public partial class Form :System.Windows.Forms.Form
     {
-        Thread thread1;
+        Thread receiveThread;
 
         #region API声明
         [System.Runtime.InteropServices.DllImport("advapi32.dll", EntryPoint = "RegCloseKey", CharSet = System.Runtime.InteropServices.CharSet.Ansi, ExactSpelling = true, SetLastError = true)]
@@ -163,7 +163,7 @@ namespace Mini_RC
 
         /// <summary>
         /// Runs on the UI thread. It sends one 0xff byte per tick to poll the controller, then
-        /// draws the last state decoded by Thread1.
+        /// draws the last state decoded by ReceiveThread.
         /// </summary>
         private void timer_Tick(object sender, EventArgs e)
         {
@@ -286,9 +286,9 @@ namespace Mini_RC
         /// </summary>
         private void Form_Load(object sender, EventArgs e)
         {
-            thread1 = new Thread(new ThreadStart(Thread1));//实例化线程
-            thread1.IsBackground = true;
-            thread1.Start();//运行线程   
+            receiveThread = new Thread(new ThreadStart(ReceiveThread));//实例化线程
+            receiveThread.IsBackground = true;
+            receiveThread.Start();//运行线程   
         }
         bool Equivalence(int Data1, int Data2)
         {
@@ -304,7 +304,7 @@ namespace Mini_RC
         /// Reads one byte per pass and shifts it into RX_Buff. A packet is 0xff, bytes 1..7, then a
         /// checksum in byte 8.
         /// </summary>
-        public void Thread1()
+        public void ReceiveThread()
         {
             while (true)
             {

@@ -11,7 +11,7 @@ namespace Mini_RC.Tests
 {
     /// <summary>
     /// 测试台：共用的窗体、临时注册表、控制器替身进程，以及自动关闭的消息框。
-    /// Thread1 never ends, so each shown form leaves a spinning thread behind: the tests share one.
+    /// ReceiveThread never ends, so each shown form leaves a spinning thread behind: the tests share one.
     /// </summary>
     static class Bench
     {
