@@ -39,7 +39,7 @@ namespace Mini_RC
         {
             String[] portNames = null;
 
-            List<String> registryValueName = new List<String>();    //值数组
+            List<String> portNameList = new List<String>();    //值数组
             // Predefined handle value for HKEY_LOCAL_MACHINE, passed as a raw number because the
             // P/Invoke takes UInt32.
             UInt32 HKEY_LOCAL_MACHINE = 0x80000002; //注册表项
@@ -57,25 +57,25 @@ namespace Mini_RC
                     // VBByRefStr passes the string as an in/out buffer, so it must already hold
                     // 255 characters for the call to write into.
                     String registryValueNameStore = "".PadRight(registryValueNameSize, ' ');
-                    Int32 registrySize = registryValueNameSize;
+                    Int32 registryValueNameLength = registryValueNameSize;
                     Int32 registryDataLength = registryValueNameSize;
                     String registryData = "".PadRight(registryValueNameSize, ' ');
                     // The data of each value is the port name. The value name is read into a
                     // buffer but never used.
-                    while (RegEnumValue(appKey, registryValueNameIndex, ref registryValueNameStore, ref registrySize, 0, 0, ref registryData, ref registryDataLength) != ERROR_NO_MORE_ITEMS)
+                    while (RegEnumValue(appKey, registryValueNameIndex, ref registryValueNameStore, ref registryValueNameLength, 0, 0, ref registryData, ref registryDataLength) != ERROR_NO_MORE_ITEMS)
                     {
                         if (registryDataLength > 0)
                         {
                             if (registryData[registryDataLength - 1] == '\0')   //Windows默认语言不同，返回数据最后一个字符不同：是否为空
                                 registryDataLength--;
-                            registryValueName.Add(registryData.Substring(0, registryDataLength));    //字符串截断
+                            portNameList.Add(registryData.Substring(0, registryDataLength));    //字符串截断
                         }
 
                         // The call overwrites the size arguments with the actual lengths, so they
                         // and the buffer are reset to 255 before the next index.
                         registryValueNameIndex++;
                         registryValueNameStore = "".PadRight(registryValueNameSize, ' ');
-                        registrySize = registryValueNameSize;
+                        registryValueNameLength = registryValueNameSize;
                         registryDataLength = registryValueNameSize;
                     }
                 }
@@ -91,10 +91,10 @@ namespace Mini_RC
                     RegCloseKey(appKey);
             }
 
-            if (registryValueName.Count == 0)   //没有检测到可用串口
+            if (portNameList.Count == 0)   //没有检测到可用串口
                 portNames = new String[0];
             else
-                portNames = registryValueName.ToArray();    //列表转换为动态数组
+                portNames = portNameList.ToArray();    //列表转换为动态数组
 
             return portNames;
         }
